@@ -110,6 +110,7 @@ public class MenuMain : IMenu
 		StoreButton.onTouchUpInside += new BtnEventHandle(StoreButtonOnClick);
 		ScreenButton.onTouchUpInside += new BtnEventHandle(ScreenOnClick);
 		LogoButtonHandler.onTouchUpInside += new BtnEventHandle(OnLogoClick);
+		DebugButton.onTouchUpInside += new BtnEventHandle(DebugButtonOnClick);
 
 		Cupid7DaysButtonHandler.onTouchUpInside += new BtnEventHandle(CupidButtonOnClick);
 		Easter7DaysButtonHandler.onTouchUpInside += new BtnEventHandle(EasterButtonOnClick);
