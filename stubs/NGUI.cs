@@ -1,6 +1,7 @@
 // Stand-in for NGUI, the outside UI library: only the members that the menus call. There is no
-// renderer, so a tween sets its end value at once.
+// renderer: a tween sets its end value once its time has passed.
 using System;
+using System.Collections;
 using UnityEngine;
 
 public class UILabel : MonoBehaviour
@@ -43,8 +44,14 @@ public class TweenPosition : UITweener
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
 	{
 		TweenPosition tween = go.GetComponent<TweenPosition>() ?? go.AddComponent<TweenPosition>();
-		go.transform.localPosition = pos;
+		tween.StartCoroutine(tween.MoveTo(pos, duration));
 		return tween;
+	}
+
+	IEnumerator MoveTo(Vector3 pos, float duration)
+	{
+		yield return new WaitForSeconds(duration);
+		transform.localPosition = pos;
 	}
 }
 
@@ -52,7 +59,14 @@ public static class TweenAlpha
 {
 	public static void Begin(GameObject go, float duration, float alpha)
 	{
-		go.GetComponent<UILabel>().alpha = alpha;
+		UILabel label = go.GetComponent<UILabel>();
+		label.StartCoroutine(FadeTo(label, duration, alpha));
+	}
+
+	static IEnumerator FadeTo(UILabel label, float duration, float alpha)
+	{
+		yield return new WaitForSeconds(duration);
+		label.alpha = alpha;
 	}
 }
 
