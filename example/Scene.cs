@@ -29,8 +29,8 @@ public class Scene
 		m.CoinLabel = s.Label("CoinLabel", m.gameObject);
 		m.MissionTabs = s.Child("MissionTabs", m.gameObject);
 		s.Ads = s.Script<AVAdvertisingManager>("Ads");
-		s.Script<AudioSource>("Audio");
 		AudioManager audio = s.Script<AudioManager>("Audio");
+		audio.gameObject.AddComponent<AudioSource>();
 		audio.MenuBongoTry = new AudioClip { name = "MenuBongoTry" };
 		audio.MenuForward = new AudioClip { name = "MenuForward" };
 		audio.MenuBack = new AudioClip { name = "MenuBack" };
@@ -101,13 +101,10 @@ public class Scene
 		return s;
 	}
 
-	T Script<T>(string name) where T : Component, new()
+	T Script<T>(string name) where T : MonoBehaviour, new()
 	{
-		GameObject go = m_Scripts.Find(script => script.name == name);
-		if (go == null)
-		{
-			m_Scripts.Add(go = new GameObject(name));
-		}
+		GameObject go = new GameObject(name);
+		m_Scripts.Add(go);
 		return go.AddComponent<T>();
 	}
 
