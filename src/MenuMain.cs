@@ -2,6 +2,7 @@ using System.Collections;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Main menu. Routes to play, store, options, costumes, missions, daily tasks and the seasonal
@@ -66,17 +67,18 @@ public class MenuMain : IMenu
 	private int pressTimes2;
 	
 	/// <summary>
-	/// Stores the current local time under a scrambled form of the given key, so the next LoadData
-	/// call sees this visit's time.
+	/// Stores the current local time, in the invariant culture, under a scrambled form of the given
+	/// key, so the next LoadData call sees this visit's time whatever the device's locale by then.
 	/// </summary>
 	public void SaveData(string cutOffTime)
 	{
-		PlayerPrefs.SetString(AVUtility.ScrambleStringFlip(cutOffTime), System.DateTime.Now.ToString());
+		PlayerPrefs.SetString(AVUtility.ScrambleStringFlip(cutOffTime), System.DateTime.Now.ToString(CultureInfo.InvariantCulture));
 		PlayerPrefs.Save();
 	}
 
 	/// <summary>
-	/// Reads the stored time into m_CurrentTimeStamp, or DateTime.MinValue when none is stored. It
+	/// Reads the stored time into m_CurrentTimeStamp, or DateTime.MinValue when none is stored or it
+	/// does not read as a time (one saved under another culture by an older build). It
 	/// then always overwrites it with now, so each call yields the previous visit's time, not the
 	/// first one.
 	/// </summary>
@@ -86,9 +88,8 @@ public class MenuMain : IMenu
 		string dataString = PlayerPrefs.GetString(AVUtility.ScrambleStringFlip(cutOffTime), string.Empty);
 		if (dataString != string.Empty)
 		{
-			// DateTime.Parse uses the current culture, matching the ToString in SaveData. A value
-			// saved under a different culture can make this throw.
-			m_CurrentTimeStamp = (DateTime.Parse(dataString));
+			// Reads the invariant culture that SaveData writes.
+			DateTime.TryParse(dataString, CultureInfo.InvariantCulture, DateTimeStyles.None, out m_CurrentTimeStamp);
 		}else
 		{
 			m_CurrentTimeStamp = DateTime.MinValue;
@@ -117,7 +118,7 @@ public class MenuMain : IMenu
 		Footballer7DaysButtonHandler.onTouchUpInside += new BtnEventHandle(FootballButtonOnClick);
 		
 		// While an interstitial is up, every menu button's collider is off, so taps cannot start a
-		// transition behind the ad. The play button and the Xmas button are not in this list.
+		// transition behind the ad. The Xmas button, which Show always hides, is not in this list.
 		AVAdvertisingManager.Instance.InterstitialPresentedAction += () => { 
 			DailyTaskButton.collider.enabled = false;
 			MissionsButton.collider.enabled = false;
@@ -125,6 +126,7 @@ public class MenuMain : IMenu
 			OptionsButton.collider.enabled = false;
 			StoreButton.collider.enabled = false;
 			ScreenButton.collider.enabled = false;
+			PlayButton.collider.enabled = false;
 			LogoButtonHandler.collider.enabled = false;
 
 			Cupid7DaysButtonHandler.collider.enabled = false;
@@ -142,6 +144,7 @@ public class MenuMain : IMenu
 			OptionsButton.collider.enabled = true;
 			StoreButton.collider.enabled = true;
 			ScreenButton.collider.enabled = true;
+			PlayButton.collider.enabled = true;
 			LogoButtonHandler.collider.enabled = true;
 
 			Cupid7DaysButtonHandler.collider.enabled = true;

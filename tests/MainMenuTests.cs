@@ -207,6 +207,17 @@ public class MainMenuTests : SceneTest
 	}
 
 	[Fact]
+	public void VisitTimeSavedUnderAnotherLocaleCountsAsNoneAndIsReplaced()
+	{
+		Scene scene = StartAtMain("remiTffotuCofnIretsaE=13/12/2026 12:36:19");
+		scene.Step("StoreButton");
+		scene.Step("back");
+
+		Assert.Equal("Main Menu", Showing(scene));
+		Assert.NotEqual("13/12/2026 12:36:19", PlayerPrefs.GetString("remiTffotuCofnIretsaE"));
+	}
+
+	[Fact]
 	public void DebugButtonGrantsCurrencyAndSelectsTheLastCharacter()
 	{
 		DebugBuild = true;
