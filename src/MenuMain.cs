@@ -368,7 +368,7 @@ public class MenuMain : IMenu
 
 		if( CupidDaysData.NumberDaysCompleted >= 7 )
 		{
-			CupidButtonParentObject.gameObject.SetActive( false );
+			CupidButtonParentObject.SetActive( false );
 		}
 		else
 		{
@@ -378,7 +378,7 @@ public class MenuMain : IMenu
 
 		if( EasterBunnyDaysData.NumberDaysCompleted >= 7 )
 		{
-            EasterButtonParentObject.gameObject.SetActive( false );
+            EasterButtonParentObject.SetActive( false );
 		}
 		else
 		{
@@ -388,7 +388,7 @@ public class MenuMain : IMenu
 
 		if(footballDaysData.NumberDaysCompleted >= 7)
 		{
-			FootballerButtonParentObject.gameObject.SetActive(false);
+			FootballerButtonParentObject.SetActive(false);
 		}
 		else
 		{
@@ -442,11 +442,11 @@ public class MenuMain : IMenu
 		{
 			// The collectable widget sits at its normal place once anything is unlocked, and 180
 			// units lower otherwise.
-			collectable.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+			collectable.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 		}
 		else 
 		{
-			collectable.transform.localPosition = new Vector3(0.0f, -180.0f, 0.0f);
+			collectable.localPosition = new Vector3(0.0f, -180.0f, 0.0f);
 		}
 
 		bool hasShownRateUs = false;

@@ -20,9 +20,9 @@ public class MenuMissions : IMenu
 
 	void Start ()
 	{
-		BackButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(BackButtonOnClick);
-		AchievementsButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(AchievementsButtonOnClick);
-		PlayButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(PlayButtonOnClick);
+		BackButton.onTouchUpInside += new BtnEventHandle(BackButtonOnClick);
+		AchievementsButton.onTouchUpInside += new BtnEventHandle(AchievementsButtonOnClick);
+		PlayButton.onTouchUpInside += new BtnEventHandle(PlayButtonOnClick);
 	}
 
 	public override void Show()
