@@ -442,7 +442,7 @@ public class MenuMain : IMenu
 		{
 			// The collectable widget sits at its normal place once anything is unlocked, and 180
 			// units lower otherwise.
-			collectable.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+			collectable.localPosition = Vector3.zero;
 		}
 		else 
 		{
@@ -582,7 +582,7 @@ public class MenuMain : IMenu
 		
 		AVUtility.TweenPositionEaseInOut(XmasButtonParentObject, TWEEN_POSITION_TIME, Vector3.zero);
 		AVUtility.TweenPositionEaseInOut(CupidButtonParentObject, TWEEN_POSITION_TIME, Vector3.zero);
-		AVUtility.TweenPositionEaseInOut(ButtonsParent, TWEEN_POSITION_TIME, new Vector3(0.0f, 0.0f, 0.0f));
+		AVUtility.TweenPositionEaseInOut(ButtonsParent, TWEEN_POSITION_TIME, Vector3.zero);
 		
 		yield break;
 	}
@@ -596,7 +596,7 @@ public class MenuMain : IMenu
 		m_Animating = true;
 		TweenAlpha.Begin(TapToPlayLabel.gameObject, TWEEN_POSITION_TIME, 0.0f);
 		AVUtility.TweenPositionEaseInOut(TitleParentObject, TWEEN_POSITION_TIME, new Vector3(0.0f, 142.0f, 0.0f));
-		AVUtility.TweenPositionEaseInOut(ButtonsParent, TWEEN_POSITION_TIME, new Vector3(0.0f, 0.0f, 0.0f));
+		AVUtility.TweenPositionEaseInOut(ButtonsParent, TWEEN_POSITION_TIME, Vector3.zero);
 		
 		AVUtility.TweenPositionEaseInOut(XmasButtonParentObject, TWEEN_POSITION_TIME, new Vector3(-240.0f, 0.0f, 0.0f));
 		AVUtility.TweenPositionEaseInOut(CupidButtonParentObject, TWEEN_POSITION_TIME, new Vector3(-240.0f, 0.0f, 0.0f));
@@ -611,7 +611,7 @@ public class MenuMain : IMenu
 	{
 		TapToPlayLabel.alpha = 0.0f;
 		TitleParentObject.transform.localPosition = new Vector3(0.0f, 142.0f, 0.0f);
-		ButtonsParent.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+		ButtonsParent.transform.localPosition = Vector3.zero;
 		XmasButtonParentObject.transform.localPosition = new Vector3(-240.0f, 0.0f, 0.0f);
 		CupidButtonParentObject.transform.localPosition = new Vector3(-240.0f, 0.0f, 0.0f);
 		

@@ -42,7 +42,7 @@ public class MenuMissions : IMenu
 		m_Animating = true;
 		
 		ButtonParentObject.transform.localPosition = new UnityEngine.Vector3(0.0f, -240.0f, 0.0f);
-		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, new UnityEngine.Vector3(0.0f, 0.0f, 0.0f));
+		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, UnityEngine.Vector3.zero);
 		
 		yield return new UnityEngine.WaitForSeconds(TWEEN_POSITION_TIME);
 		
