@@ -649,6 +649,6 @@ public class MenuMain : IMenu
 		
 	public override string ToString()
 	{
-		return string.Format ("Main Menu");
+		return "Main Menu";
 	}
 }

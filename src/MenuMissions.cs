@@ -119,6 +119,6 @@ public class MenuMissions : IMenu
 		
 	public override string ToString()
 	{
-		return string.Format ("Missions");
+		return "Missions";
 	}
 }
